@@ -824,7 +824,8 @@ public class GameManager : MonoBehaviour {
 	}
 	//	ヒント更新時にAdfuri
 	public void showHintNative() {
-		isNowAdfuri3 = true;
+		// setAdFuriPanel3 shows slot 3 again only while this flag is clear, and sets it itself.
+		isNowAdfuri3 = false;
 		setAdFuriPanel3(panelObj3);
 	}
 
