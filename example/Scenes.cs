@@ -35,7 +35,10 @@ public static class Scenes {
 		Engine.scenes["TitleScene"] = Title;
 		Engine.scenes["GameScene"] = Game;
 		Engine.scenes["CreditScene"] = Credit;
-		Engine.scenes["LoadScene"] = () => Fill(Script<LoadScene>(), "slider");
+		Engine.scenes["LoadScene"] = () => {
+			var loading = Script<LoadScene>();
+			loading.slider = loading.gameObject.AddComponent<Slider>();
+		};
 	}
 
 	static T Script<T>() where T : MonoBehaviour, new() => new GameObject(typeof(T).Name).AddComponent<T>();
@@ -57,13 +60,11 @@ public static class Scenes {
 		return UnityEngine.Object.FindObjectOfType(type);
 	}
 
-	// Gives each public reference field that is still empty its own placeholder; a field named in
-	// onOwn gets a component on the script's own object instead.
-	static void Fill(MonoBehaviour script, params string[] onOwn) {
+	// Gives each public reference field that is still empty its own placeholder.
+	static void Fill(MonoBehaviour script) {
 		foreach (var f in script.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public)) {
 			if (f.FieldType.IsValueType || f.FieldType == typeof(string) || f.GetValue(script) != null) continue;
-			if (onOwn.Contains(f.Name)) f.SetValue(script, typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(f.FieldType).Invoke(script.gameObject, null));
-			else if (!f.FieldType.IsArray) f.SetValue(script, Make(f.FieldType, f.Name));
+			if (!f.FieldType.IsArray) f.SetValue(script, Make(f.FieldType, f.Name));
 			else {
 				var array = Array.CreateInstance(f.FieldType.GetElementType(), lengths[f.Name]);
 				for (int i = 0; i < array.Length; i++) array.SetValue(Make(f.FieldType.GetElementType(), $"{f.Name}[{i}]"), i);
@@ -88,7 +89,8 @@ public static class Scenes {
 		var title = Script<TitleManager>();
 		Script<FadeSample>();
 		Script<Gizmo>();
-		Fill(Script<SliderScript>(), "slider");
+		var lever = Script<SliderScript>();
+		lever.slider = lever.gameObject.AddComponent<Slider>();
 		Fill(title);
 		title.ConfirmCanvas.SetActive(false);
 		title.volumeCanvas.SetActive(false);

@@ -129,8 +129,7 @@ public class GameTests {
 	[Fact]
 	public void G6_UsingAndCombining() {
 		Play.Fresh();
-		var saved = new[] { "Item_Statue00_00", "Item_Statue01_00", "Item_Goggles_00", "Item_Wrench_00", "Item_Telescope_00" };
-		for (int i = 0; i < saved.Length; i++) PlayerPrefs.SetString("item" + i, saved[i]);
+		Play.Items("Item_Statue00_00", "Item_Statue01_00", "Item_Goggles_00", "Item_Wrench_00", "Item_Telescope_00");
 		Play.Start("--scene GameScene");
 		Play.Do("ItemManager pushItemBtn00 *2; ItemManager pushItemBtn01; GameManager Btn_Item_Statue00; ItemManager pushCloseBtn");
 		Assert.Equal(new[] { "Item_StatueAll_00", null, "Item_Goggles_00", "Item_Wrench_00", "Item_Telescope_00" }, Play.Slots);
@@ -176,7 +175,7 @@ public class GameTests {
 	[InlineData("Item_SmallKey_00", "turnL *2; Btn_R02_TV00_00; Btn_R02_Drawer01_00; pushItemBtn00; Btn_R02_Drawer01_01", "setSmallKey", "floor02Zoom02[2]")]
 	public void G7_Puzzles(string item, string commands, string flag, string view) {
 		Play.Fresh();
-		PlayerPrefs.SetString("item0", item);
+		Play.Items(item);
 		PlayerPrefs.SetInt("checkMeter", flag == "checkKeyBox" ? 1 : 0);
 		Play.Start("--scene GameScene");
 		Play.Do(string.Join(";", commands.Split(';').Select(c => (c.Contains("pushItemBtn") ? "ItemManager " : "GameManager ") + c.Trim())));
@@ -202,7 +201,7 @@ public class GameTests {
 	[Fact]
 	public void G7_CompassOnTheGems() {
 		Play.Fresh();
-		PlayerPrefs.SetString("item0", "Item_Compass_00");
+		Play.Items("Item_Compass_00");
 		Play.Start("--scene GameScene");
 		Play.Do("ItemManager pushItemBtn00");
 		var gems = new[] { "Btn_R00_YellowGem", "Btn_R04_RedGem", "Btn_R05_BlueGem", "Btn_R06_GreenGem" };
@@ -221,7 +220,7 @@ public class GameTests {
 	[Fact]
 	public void G8_Escape() {
 		Play.Fresh();
-		PlayerPrefs.SetString("item0", "Item_LastKey_00");
+		Play.Items("Item_LastKey_00");
 		Play.Start("--scene GameScene");
 		Play.Do("GameManager Btn_R00_Door00_00; ItemManager pushItemBtn00");
 		var output = Play.Do("GameManager Btn_R00_Door00_01");

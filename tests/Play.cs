@@ -15,6 +15,11 @@ static class Play {
 	public static void Fresh() =>
 		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "escape-test-" + Guid.NewGuid());
 
+	// Saves these items in the inventory's slots, in order.
+	public static void Items(params string[] names) {
+		for (int i = 0; i < names.Length; i++) PlayerPrefs.SetString("item" + i, names[i]);
+	}
+
 	// Starts the program on the current save folder, its scripts' statics as new.
 	public static string Start(string options = "") {
 		GameManager.isFirstAdfuri = GameManager.isFirstAdfuri01 = GameManager.isFirstAdfuri3 = true;

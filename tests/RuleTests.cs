@@ -93,7 +93,7 @@ public class RuleTests {
 	public void The_inventory_refuses_a_sixth_item_ignores_unknown_names_and_clears_a_used_selection() {
 		Play.Fresh();
 		var saved = new[] { "Item_Telescope_00", "Item_Statue00_00", "Item_Statue01_00", "Item_RedGear_00", "Item_Lightbulb_00" };
-		for (int i = 0; i < saved.Length; i++) PlayerPrefs.SetString("item" + i, saved[i]);
+		Play.Items(saved);
 		Play.Start("--scene GameScene");
 		Play.Do("GameManager Btn_R05_Get_Knife_00");
 		Assert.Equal(saved, Play.Slots);

@@ -45,7 +45,7 @@ public class TitleTests {
 	public void T3_Continue() {
 		Play.Fresh();
 		PlayerPrefs.SetInt("start", 1);
-		PlayerPrefs.SetString("item0", "Item_Telescope_00");
+		Play.Items("Item_Telescope_00");
 		Play.Start();
 		Play.Do("TitleManager selectBtn");
 		Assert.Equal("GameScene", Play.Scene);
