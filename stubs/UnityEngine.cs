@@ -175,7 +175,6 @@ namespace UnityEngine {
 
 	public static class Time {
 		public static float deltaTime { get; internal set; }
-		public static float time => (float)Engine.time;
 	}
 
 	public static class Debug {
@@ -207,7 +206,7 @@ namespace UnityEngine {
 
 		// Scene builders by scene name.
 		public static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
-		public static string sceneName { get; private set; } = "";
+		internal static string sceneName = "";
 		public static IReadOnlyList<GameObject> Objects => objects;
 
 		static float FrameRate => Application.targetFrameRate > 0 ? Application.targetFrameRate : 60;
