@@ -1240,12 +1240,16 @@ public class GameManager : MonoBehaviour {
 			nowZoomState = zoomState.NORMAL;
 			visibleBtn();
 
-			fadeInObj02.GetComponent<CanvasGroup>().interactable = false;
-			fadeInObj02.GetComponent<CanvasGroup>().blocksRaycasts = false;
-			fadeInObj02.GetComponent<CanvasGroup>().alpha = 0;
-			fadeInObj03.GetComponent<CanvasGroup>().interactable = false;
-			fadeInObj03.GetComponent<CanvasGroup>().blocksRaycasts = false;
-			fadeInObj03.GetComponent<CanvasGroup>().alpha = 0;
+			if(fadeInObj02 != null) {
+				fadeInObj02.GetComponent<CanvasGroup>().interactable = false;
+				fadeInObj02.GetComponent<CanvasGroup>().blocksRaycasts = false;
+				fadeInObj02.GetComponent<CanvasGroup>().alpha = 0;
+			}
+			if(fadeInObj03 != null) {
+				fadeInObj03.GetComponent<CanvasGroup>().interactable = false;
+				fadeInObj03.GetComponent<CanvasGroup>().blocksRaycasts = false;
+				fadeInObj03.GetComponent<CanvasGroup>().alpha = 0;
+			}
 			break;
 		case 5:
 			roomObjects[2].SetActive(false);
@@ -1257,12 +1261,16 @@ public class GameManager : MonoBehaviour {
 			nowZoomState = zoomState.NORMAL;
 			visibleBtn();
 
-			fadeInObj02.GetComponent<CanvasGroup>().interactable = false;
-			fadeInObj02.GetComponent<CanvasGroup>().blocksRaycasts = false;
-			fadeInObj02.GetComponent<CanvasGroup>().alpha = 0;
-			fadeInObj03.GetComponent<CanvasGroup>().interactable = false;
-			fadeInObj03.GetComponent<CanvasGroup>().blocksRaycasts = false;
-			fadeInObj03.GetComponent<CanvasGroup>().alpha = 0;
+			if(fadeInObj02 != null) {
+				fadeInObj02.GetComponent<CanvasGroup>().interactable = false;
+				fadeInObj02.GetComponent<CanvasGroup>().blocksRaycasts = false;
+				fadeInObj02.GetComponent<CanvasGroup>().alpha = 0;
+			}
+			if(fadeInObj03 != null) {
+				fadeInObj03.GetComponent<CanvasGroup>().interactable = false;
+				fadeInObj03.GetComponent<CanvasGroup>().blocksRaycasts = false;
+				fadeInObj03.GetComponent<CanvasGroup>().alpha = 0;
+			}
 			break;
 		case 6:
 			roomObjects[3].SetActive(false);
@@ -1274,12 +1282,16 @@ public class GameManager : MonoBehaviour {
 			nowZoomState = zoomState.NORMAL;
 			visibleBtn();
 
-			fadeInObj02.GetComponent<CanvasGroup>().interactable = false;
-			fadeInObj02.GetComponent<CanvasGroup>().blocksRaycasts = false;
-			fadeInObj02.GetComponent<CanvasGroup>().alpha = 0;
-			fadeInObj03.GetComponent<CanvasGroup>().interactable = false;
-			fadeInObj03.GetComponent<CanvasGroup>().blocksRaycasts = false;
-			fadeInObj03.GetComponent<CanvasGroup>().alpha = 0;
+			if(fadeInObj02 != null) {
+				fadeInObj02.GetComponent<CanvasGroup>().interactable = false;
+				fadeInObj02.GetComponent<CanvasGroup>().blocksRaycasts = false;
+				fadeInObj02.GetComponent<CanvasGroup>().alpha = 0;
+			}
+			if(fadeInObj03 != null) {
+				fadeInObj03.GetComponent<CanvasGroup>().interactable = false;
+				fadeInObj03.GetComponent<CanvasGroup>().blocksRaycasts = false;
+				fadeInObj03.GetComponent<CanvasGroup>().alpha = 0;
+			}
 			// Cases 7 to 9 swap the panel at the current level without changing nowZoomState. This
 			// is how a solved puzzle shows its opened view.
 			break;

@@ -100,15 +100,15 @@ public class HintManager : MonoBehaviour {
             "The name of the butterfly is \"MORPHO\". If you erase \"O\" from there, it will be \"MRPH\" so enter it to the desk drawer. ", /*h1*/
             "The book numbers are 4, 1, 3, 2 from the left. Let's move the lever in the order \"second, fourth, third, first\" from the left.", /*h2*/
             "Combining the upper body and lower body of the robot is completed.", /*h3*/
-            "When you use a telescope in the window, you can see the snow dharma, rearrange the robots from the left in the order \"upper left, upper right, upper right, lower hands\". ", /*h4*/
+            "When you use a telescope in the window, you can see the snow dharma, rearrange the robots from the left in the order \"upper left, both hands up, upper right, both hands down\". ", /*h4*/
             "Roman numerals written on Tarot cards \"XIIVXIIIVXIX\" Let's push the buttons of the red door in this order. ", /*h5*/
-            "Let's push the three red buttons in this order \"upper left, right, upper right\" order of the globe. ", /*h6*/
+            "Let's push the three red buttons in this order \"top, left, right, left, right, top\" order of the globe. ", /*h6*/
             "Lights with no light bulbs are near the bookshelf, so let's install a light bulb.", /*h7*/
             "Combining the numbers in the lights of the two lights will result in \"6645\" so let's type in the blue door. ",/*h8*/
             "Because there is a knife in the blue box, let's get it", /*h9*/
             "Let's cut off the different parts of the sofa with a knife.", /*h10*/
             "Let's enter the bowls on the shelf that are shining blue in the buttons on the sofa.", /*h11*/
-            "From the START to the GOAL ore sample will follow \"◯ △ □ □ □ △ △ △ □\" in order, \"left lower right, lower left, upper left upper\", so enter the green door. ", /*h12*/
+            "From the START to the GOAL ore sample will follow \"◯ △ ◯ □ □ △ △ △ □\" in order, \"left, down, right, down, left, left, up, up\", so enter the green door. ", /*h12*/
             "Because there is a coin near the window, I will get it.", /*h13*/
             "Let's give the pig a coin.", /*h14*/
             "When you look at the window with the telescope you can see the clouds: red \"9:15 \" blue \"3: 00\" green \"6:00\", when applying the three times to the calculation formula it will be \"6:15\" Let's enter. ", /*h15*/

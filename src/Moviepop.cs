@@ -117,6 +117,7 @@ public class Moviepop : MonoBehaviour
 			// ヒントを表示して終了
 			hintCanvas.SetActive (true);
 			HintText.GetComponent<Text> ().text = hintManager.getTextHintOrAns();
+			SoundManager.Instance.bgmSource.UnPause();
 			break;
 		case AdfurikunMovieRewardUtility.ADF_MovieStatus.NotPrepared:
 			AdMobManager.Instance.showInterstitial();

@@ -73,7 +73,7 @@ public class GameTests {
 		var floors = new[] { Game.FloorPanel04, Game.FloorPanel05, Game.FloorPanel06 };
 		var doors = new[] { "R01_RedDoor", "R02_BlueDoor", "R03_GreenDoor" };
 		for (int room = 1; room <= 3; room++) {
-			Play.Do($"GameManager turnR; GameManager Btn_{doors[room - 1]}00_00; GameManager Btn_{doors[room - 1]}00_03");
+			Assert.DoesNotContain("[error]", Play.Do($"GameManager turnR; GameManager Btn_{doors[room - 1]}00_00; GameManager Btn_{doors[room - 1]}00_03"));
 			Assert.Equal(1f, Play.Alpha(floors[room - 1]));
 			Assert.False(Game.roomObjects[room].activeSelf);
 			Play.Do("GameManager zoomDown");

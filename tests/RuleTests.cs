@@ -105,6 +105,19 @@ public class RuleTests {
 		Assert.Equal("", Play.Get<ItemManager>().getSelectItemName());
 	}
 
+	// The English answers give the orders the Japanese ones do.
+	[Theory]
+	[InlineData(4, "\"upper left, both hands up, upper right, both hands down\"")]
+	[InlineData(6, "\"top, left, right, left, right, top\"")]
+	[InlineData(12, "\"◯ △ ◯ □ □ △ △ △ □\" in order, \"left, down, right, down, left, left, up, up\"")]
+	public void English_answers_match_the_puzzles(int step, string order) {
+		Play.Fresh();
+		PlayerPrefs.SetInt("HintCt", step);
+		Play.Start("--scene GameScene --lang en");
+		Play.Do("MenuObject hintBtn; MenuObject AnswerBtn");
+		Assert.Contains(order, Play.Text(Play.Get<SocialConnector.MenuObject>().HintText));
+	}
+
 	[Fact]
 	public void The_reward_ad_offline_or_failed_still_answers() {
 		Play.NewGame("--lang ja --offline");
@@ -113,12 +126,15 @@ public class RuleTests {
 		Assert.DoesNotContain("reward movie", offline);
 		Assert.StartsWith("ヒントもしくは答えを見る場合は、インターネットに接続されている必要があります。", Play.Text(menu.HintText));
 
+		Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
 		foreach (var status in new[] { AdfurikunMovieRewardUtility.ADF_MovieStatus.FailedPlaying, AdfurikunMovieRewardUtility.ADF_MovieStatus.NotPrepared }) {
 			menu.hintCanvas.SetActive(false);
+			Play.Click("Moviepop", "PushAdsense");
 			var shown = Play.Printed(() => GameObject.Find("Moviepop").SendMessage("MovieRewardCallback", new ArrayList { (int)status, "", "" }));
 			Assert.Contains("[ad] interstitial shown", shown);
 			Assert.True(menu.hintCanvas.activeSelf);
 			Assert.Equal("何か使えるものはないか探してみよう。", Play.Text(menu.HintText));
+			Assert.True(SoundManager.Instance.bgmSource.isPlaying);
 		}
 	}
 }
