@@ -2,9 +2,6 @@ using UnityEngine;
 
 public class FadeSample : MonoBehaviour {
 
-	public FadeSample() {
-	}
-
     /// <summary>
     /// Loads Scene1 through FadeManager, passing 1.0 as NextScene in TitleManager does.
     /// </summary>

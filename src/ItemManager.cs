@@ -79,7 +79,6 @@ public class ItemManager : MonoBehaviour {
 	private bool itemAdfuri2;
 	private bool itemAdfuri3;
 		
-	private static Dictionary<string,int> br;
 
     void Start()
     {
