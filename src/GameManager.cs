@@ -1451,14 +1451,12 @@ public class GameManager : MonoBehaviour {
 	/// </summary>
 	void getItem(string strItemName) {
 		setBoolCheck(strItemName, true);
-		ItemManager itemMana = ItemManager.GetComponent<ItemManager>();
-		itemMana.setItemList(strItemName);
+		ItemManager.GetComponent<ItemManager>().setItemList(strItemName);
 
 		SoundManager.Instance.PlayGetItemAudio();
 	}
 	void delItem(string strItemName) {
-		ItemManager itemMana = ItemManager.GetComponent<ItemManager>();
-		itemMana.delItemList(strItemName);
+		ItemManager.GetComponent<ItemManager>().delItemList(strItemName);
 	}
 
 	/// <summary>

@@ -39,8 +39,7 @@ public class Moviepop : MonoBehaviour
 
 	void Update ()
 	{
-		UnityEngine.NetworkReachability i = Application.internetReachability;
-		if (i != NetworkReachability.NotReachable) {
+		if (Application.internetReachability != NetworkReachability.NotReachable) {
 			// Registers this object with the ad utility only once, and only after a connection
 			// first appears.
 			if (!initialized) {
@@ -80,10 +79,9 @@ public class Moviepop : MonoBehaviour
 
 	//メニューからヒントを見るを押したとき
 	public void PushAdsense(){
-		UnityEngine.NetworkReachability i = Application.internetReachability;
 		// Offline, no ad is tried and the player is told to connect; no hint is shown in that
 		// case.
-		if (i != NetworkReachability.NotReachable) {
+		if (Application.internetReachability != NetworkReachability.NotReachable) {
 			GameObject ADG = GameObject.Find ("AdfurikunMovieRewardUtility");
 			AdfurikunMovieRewardUtility ADGscript = ADG.GetComponent<AdfurikunMovieRewardUtility>();
 			// Music is paused for the video and resumed in the callback.
